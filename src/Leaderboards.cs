@@ -11,8 +11,8 @@ public class Leaderboards : MonoBehaviour
 
     void Start()
     {
-        LogIn();
         PlayGamesPlatform.Activate();
+        LogIn();
     }
 
     public void OnLeaderboardClick()
