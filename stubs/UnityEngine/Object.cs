@@ -67,7 +67,7 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
-        public IEnumerable<T> GetComponentsInChildren<T>()
+        internal IEnumerable<T> GetComponentsInChildren<T>()
         {
             return components.OfType<T>().Concat(transform.children.SelectMany(child => child.gameObject.GetComponentsInChildren<T>()));
         }
