@@ -130,7 +130,7 @@ public class UI : MonoBehaviour {
 
                 if (months.transform.position.x < monthPositions[0])
                 {
-                    months.transform.Translate(Vector2.left * 5000);
+                    months.transform.Translate(Vector2.right * 5000);
                 }
             }
             //reset current position
@@ -160,7 +160,8 @@ public class UI : MonoBehaviour {
         }
         else if (moveTo[4])
         {
-            if (currentPos == 4)
+            // Already resting on May's page.
+            if (months.transform.position.x == monthPositions[4] + 540)
             {
                 return;
             }

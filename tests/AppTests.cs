@@ -127,6 +127,12 @@ public class AppTests
         Assert.NotEqual(-540, months.position.x);
         Run("wait 0.3");
         Assert.Equal(-540, months.position.x);
+        Run("Canvas.ChangeMonthPosition 5", "wait 0.35");
+        Assert.InRange(months.position.x, -3780, -1000);
+        Run("wait 0.6", "Canvas.ChangeMonthPosition 1");
+        Assert.True(months.position.x > -3780);
+        Run("wait 2.8");
+        Assert.Equal(540, months.position.x);
     }
 
     [Fact]

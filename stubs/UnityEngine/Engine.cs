@@ -38,6 +38,7 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Time.time = fixedTime = 0;
             Time.timeScale = 1;
+            Social.Active = null;
         }
 
         internal static void Clear()
