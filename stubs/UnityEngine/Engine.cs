@@ -30,7 +30,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A new run: empty scene, time at 0, nothing saved in PlayerPrefs.
+        /// A new run: empty scene, time at 0, nothing saved in PlayerPrefs, no Social platform active.
         /// </summary>
         public static void Reset()
         {
