@@ -142,20 +142,17 @@ public class UI : MonoBehaviour {
             // smoothTime 0.7 matches the 0.7 s that lerp keeps the flag raised. vel carries the
             // speed between frames and between months. Only x eases, and assigning a Vector2 sets
             // z to 0.
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[1], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[1], ref vel, 0.7f), months.transform.position.y);
             currentPos = 1;
         }
         else if (moveTo[2])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[2], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[2], ref vel, 0.7f), months.transform.position.y);
             currentPos = 2;
         }
         else if (moveTo[3])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[3], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[3], ref vel, 0.7f), months.transform.position.y);
             currentPos = 3;
         }
         else if (moveTo[4])
@@ -165,51 +162,43 @@ public class UI : MonoBehaviour {
             {
                 return;
             }
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[4], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[4], ref vel, 0.7f), months.transform.position.y);
             currentPos = 4;
 
         }
         else if (moveTo[5])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[5], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[5], ref vel, 0.7f), months.transform.position.y);
             currentPos = 5;
         }
         else if (moveTo[6])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[6], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[6], ref vel, 0.7f), months.transform.position.y);
             currentPos = 6;
         }
         else if (moveTo[7])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[7], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[7], ref vel, 0.7f), months.transform.position.y);
             currentPos = 7;
         }
         else if (moveTo[8])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[8], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[8], ref vel, 0.7f), months.transform.position.y);
             currentPos = 8;
         }
         else if (moveTo[9])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[9], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[9], ref vel, 0.7f), months.transform.position.y);
             currentPos = 9;
         }
         else if (moveTo[10])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[10], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[10], ref vel, 0.7f), months.transform.position.y);
             currentPos = 10;
         }
         else if (moveTo[11])
         {
-            Vector2 lerpd = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[11], ref vel, 0.7f), months.transform.position.y);
-            months.transform.position = lerpd;
+            months.transform.position = new Vector2(Mathf.SmoothDamp(months.transform.position.x, monthPositions[11], ref vel, 0.7f), months.transform.position.y);
             currentPos = 11;
         }
     }
