@@ -287,13 +287,13 @@ public class UI : MonoBehaviour {
     {
         // Copied before Update overwrites currentPos, so it holds the page the scroll started
         // from.
-        float temp = currentPos;
+        float startPos = currentPos;
         moveTo[month - 1] = true;
         yield return new WaitForSeconds(0.7f);
         moveTo[month - 1] = false;
-        Debug.Log("Current Position(Starts from 0): " + temp);
+        Debug.Log("Current Position(Starts from 0): " + startPos);
         Debug.Log("Month to go to(Starts from 1): " + month);
-        if (temp > month -1)
+        if (startPos > month -1)
         {
             yield return new WaitForSeconds(2f);
             months.transform.position = new Vector2(monthPositions[month - 1] + 540, months.transform.position.y);
