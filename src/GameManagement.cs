@@ -140,6 +140,6 @@ public class GameManagement : MonoBehaviour {
         randomFruitIndex = UnityEngine.Random.Range(0, 14);
         randomX = UnityEngine.Random.Range(-2, 2);
 
-        GameObject fruit = Instantiate(fruits[randomFruitIndex], new Vector3(randomX, -6, 0), Quaternion.identity);
+        Instantiate(fruits[randomFruitIndex], new Vector3(randomX, -6, 0), Quaternion.identity);
     }
 }
