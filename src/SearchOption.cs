@@ -25,9 +25,8 @@ public class SearchOption : MonoBehaviour
             if (!alreadySpawned)
             {
                 // Placed at (540, 810), then parented to the canvas.
-                GameObject holidayObject = Instantiate(allHolidays, new Vector2(540, 810), Quaternion.identity);
-                holidays = holidayObject;
-                holidayObject.transform.SetParent(canvas.transform);
+                holidays = Instantiate(allHolidays, new Vector2(540, 810), Quaternion.identity);
+                holidays.transform.SetParent(canvas.transform);
 
                 alreadySpawned = true;
             }
