@@ -23,7 +23,7 @@ public class GameManagement : MonoBehaviour {
 
     public Text scoreText;
 
-    string DateTime;
+    string dateTime;
 
     //random number/index of fruit to be spawned
     int randomFruitIndex;
@@ -124,7 +124,7 @@ public class GameManagement : MonoBehaviour {
         
         // Pause state comes from UI at frame end, so it acts on the next Update.
         isGamePaused = UI.isGamePaused;
-        DateTime = System.DateTime.Now.ToString();
+        dateTime = System.DateTime.Now.ToString();
         
     }
 
