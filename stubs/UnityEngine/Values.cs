@@ -40,7 +40,6 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static Vector2 left => new Vector2(-1, 0);
         public static Vector2 right => new Vector2(1, 0);
 
         public static Vector2 operator *(Vector2 v, float d) => new Vector2(v.x * d, v.y * d);
